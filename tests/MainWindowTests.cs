@@ -1,0 +1,29 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text.RegularExpressions;
+using WebApiCtrl;
+using Xunit;
+
+namespace WebApiCtrl.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void VersionCarriesFileVersionAndBuildDate()
+        {
+            string exe = typeof(FrmMain).Assembly.Location;
+            using (FrmMain form = new FrmMain())
+            {
+                Match m = Regex.Match(form.GetVersion(), @"^V(.+) \((\d{4}-\d{2}-\d{2})\)$");
+                Assert.True(m.Success, form.GetVersion());
+                Assert.Equal(FileVersionInfo.GetVersionInfo(exe).FileVersion, m.Groups[1].Value);
+                Assert.Equal("1.0.0.0", m.Groups[1].Value);
+                // The build date is the day the assembly was compiled.
+                DateTime built = DateTime.ParseExact(m.Groups[2].Value, "yyyy-MM-dd", null);
+                DateTime written = File.GetLastWriteTime(exe).Date;
+                Assert.InRange(built, written.AddDays(-1), written);
+            }
+        }
+    }
+}
