@@ -5,19 +5,20 @@ using Xunit;
 
 namespace WebApiCtrl.Tests
 {
-    public class SettingsTests : IDisposable
+    public class SettingsTests : ServiceTestBase
     {
         string pfx = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebPrint.pfx");
 
         public SettingsTests()
         {
-            Dispose();
+            File.Delete(Info.IniFile);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             File.Delete(Info.IniFile);
             File.Delete(pfx);
+            base.Dispose();
         }
 
         [Fact]
