@@ -2,21 +2,20 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
-using WebApiCtrl;
 using Xunit;
 
 namespace WebApiCtrl.Tests
 {
-    public class MainWindowTests
+    public class MainWindowTests : ServiceTestBase
     {
         [Fact]
-        public void VersionCarriesFileVersionAndBuildDate()
+        public void TitleCarriesFileVersionAndBuildDate()
         {
             string exe = typeof(FrmMain).Assembly.Location;
-            using (FrmMain form = new FrmMain())
+            using (FrmMain form = Ui.Open())
             {
-                Match m = Regex.Match(form.GetVersion(), @"^V(.+) \((\d{4}-\d{2}-\d{2})\)$");
-                Assert.True(m.Success, form.GetVersion());
+                Match m = Regex.Match(form.Text, @" V(.+) \((\d{4}-\d{2}-\d{2})\)$");
+                Assert.True(m.Success, form.Text);
                 Assert.Equal(FileVersionInfo.GetVersionInfo(exe).FileVersion, m.Groups[1].Value);
                 Assert.Equal("1.0.0.0", m.Groups[1].Value);
                 // The build date is the day the assembly was compiled.

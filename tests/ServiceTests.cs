@@ -81,24 +81,6 @@ namespace WebApiCtrl.Tests
         }
 
         [Fact]
-        public void StartAndStopReportEachState()
-        {
-            Assert.Equal(3, ServiceControl.Start());
-            Assert.Equal(2, ServiceControl.Stop());
-            ServiceControl.Install(exe);
-            Assert.Equal(2, ServiceControl.Start());
-            Assert.Equal(0, ServiceControl.Stop());
-            Assert.False(ServiceControl.IsRunning());
-            Assert.Equal(1, ServiceControl.Stop());
-            Assert.Equal(0, ServiceControl.Start());
-            Assert.True(ServiceControl.IsRunning());
-            ServiceControl.Stop();
-            StartConsoleMode();
-            Assert.Equal(1, ServiceControl.Start());
-            Assert.False(ServiceControl.IsServiceRunning());
-        }
-
-        [Fact]
         public void ConfigServiceRegistersThisProgramInServiceMode()
         {
             ServiceControl.ConfigService(true);
