@@ -23,7 +23,6 @@ namespace WebApiCtrl.Tests
         public override void Dispose()
         {
             form.Dispose();
-            File.Delete(Info.IniFile);
             foreach (StoreName name in new[] { StoreName.My, StoreName.Root })
             {
                 X509Store store = new X509Store(name, StoreLocation.LocalMachine);

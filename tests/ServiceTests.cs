@@ -43,6 +43,8 @@ namespace WebApiCtrl.Tests
             }
             if (ServiceControl.IsServiceExisted()) ServiceControl.Stop();
             Directory.Delete(folder, true);
+            // Start and Install save the settings beside the program.
+            File.Delete(Info.IniFile);
         }
     }
 
@@ -104,7 +106,6 @@ namespace WebApiCtrl.Tests
         public override void Dispose()
         {
             form.Dispose();
-            File.Delete(Info.IniFile);
             base.Dispose();
         }
 

@@ -16,7 +16,6 @@ namespace WebApiCtrl.Tests
 
         public override void Dispose()
         {
-            File.Delete(Info.IniFile);
             File.Delete(pfx);
             base.Dispose();
         }
