@@ -82,8 +82,9 @@ namespace System.ServiceProcess
             string image = File.ReadAllLines(ServiceFile)[0], arguments = "";
             if (image.StartsWith("\""))
             {
-                arguments = image.Substring(image.IndexOf('"', 1) + 1).Trim();
-                image = image.Substring(1, image.IndexOf('"', 1) - 1);
+                int close = image.IndexOf('"', 1);
+                arguments = image.Substring(close + 1).Trim();
+                image = image.Substring(1, close - 1);
             }
             image = image.Replace('\\', Path.DirectorySeparatorChar);
             string runtime = Path.Combine(Folder, Path.GetFileNameWithoutExtension(image));
