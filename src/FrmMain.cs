@@ -306,8 +306,8 @@ namespace WebApiCtrl
                      Info.ExeName.Substring(0, Info.ExeName.Length - 4)),
                     WindowStyle = ProcessWindowStyle.Hidden
                 };
-                Process pProcess = Process.Start(psProcessStartInfo);
-                pProcess.WaitForExit();
+                using (Process pProcess = Process.Start(psProcessStartInfo))
+                    pProcess.WaitForExit();
             }
             catch (Exception)
             {
@@ -349,6 +349,7 @@ namespace WebApiCtrl
                 X509Store Store_Root = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
                 Store_Root.Open(OpenFlags.MaxAllowed);
                 X509Certificate2Collection Certs_Find = Store_Root.Certificates.Find(X509FindType.FindBySubjectName, SubjectName, false);
+                Store_Root.Close();
                 // Imports only when the root store has no match or its first match has expired.
                 // Remove before Add replaces an earlier copy instead of leaving a duplicate.
                 if (0 == Certs_Find.Count || Certs_Find[0].NotAfter < DateTime.Now)
@@ -377,13 +378,13 @@ namespace WebApiCtrl
                 };
 
                 //delete
-                Process.Start(psProcessStartInfo).WaitForExit();
+                using (Process pDelete = Process.Start(psProcessStartInfo)) pDelete.WaitForExit();
 
                 //add
                 psProcessStartInfo.Arguments = string.Format("http add sslcert ipport=0.0.0.0:{0}", CertPort) +
                                                string.Format(" certhash={0}", Cert.Thumbprint) +
                                                @" appid={1ec471cb-2e59-401c-b31a-b89314f91e02}";
-                Process.Start(psProcessStartInfo).WaitForExit();
+                using (Process pAdd = Process.Start(psProcessStartInfo)) pAdd.WaitForExit();
             }
             catch (Exception ee)
             {
