@@ -91,7 +91,7 @@ namespace WebApiCtrl
 							ins.Path = FilePath;
 							ins.Install(savedState); 
 							ins.Commit(savedState); 
-							System.TimeSpan victoryLimit = System.TimeSpan.FromMilliseconds(1000 * Timeout_Sec); 
+							System.TimeSpan timeout = System.TimeSpan.FromMilliseconds(1000 * Timeout_Sec); 
 							// Returns 3 without starting when a process named Info.ProcessName
 							// already exists, even though the service was just installed and
 							// committed.
@@ -101,7 +101,7 @@ namespace WebApiCtrl
 							// Throws System.ServiceProcess.TimeoutException if the service is not
 							// Running after Timeout_Sec seconds, 30 by default, so 1000 * 30 =
 							// 30000 ms.
-							sc.WaitForStatus(ServiceControllerStatus.Running, victoryLimit);
+							sc.WaitForStatus(ServiceControllerStatus.Running, timeout);
 						} 
 						catch(Exception e)
 						{
@@ -160,9 +160,9 @@ namespace WebApiCtrl
 							// blocks the start and yields 1.
 							if(IsRunning())
 								return 1;//已经启动
-							System.TimeSpan victoryLimit = System.TimeSpan.FromMilliseconds(1000 * Timeout_Sec); 
+							System.TimeSpan timeout = System.TimeSpan.FromMilliseconds(1000 * Timeout_Sec); 
 							sc.Start();
-							sc.WaitForStatus(ServiceControllerStatus.Running, victoryLimit);
+							sc.WaitForStatus(ServiceControllerStatus.Running, timeout);
 						}
 						else
 						{
@@ -193,9 +193,9 @@ namespace WebApiCtrl
 						// than waited on.
 						if(sc.Status != ServiceControllerStatus.Stopped && sc.Status != ServiceControllerStatus.StopPending)
 						{   
-							System.TimeSpan victoryLimit = System.TimeSpan.FromMilliseconds(1000 * Timeout_Sec); 
+							System.TimeSpan timeout = System.TimeSpan.FromMilliseconds(1000 * Timeout_Sec); 
 							sc.Stop();
-							sc.WaitForStatus(ServiceControllerStatus.Stopped, victoryLimit);
+							sc.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
 						}
 						else
 						{
