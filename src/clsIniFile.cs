@@ -81,11 +81,11 @@ namespace WebApiCtrl
             return value;
         }
 
-        public bool ReadBool(string Section, string Key, bool bDafaultValue)
+        public bool ReadBool(string Section, string Key, bool bDefaultValue)
         {
             string value = ReadString(Section, Key, "");
 
-            if ("" == value) return bDafaultValue;
+            if ("" == value) return bDefaultValue;
 
             // Any text other than "true", in any case, reads as false.
             if ("TRUE" == value.ToUpper()) return true;
@@ -93,31 +93,31 @@ namespace WebApiCtrl
             return false;
         }
 
-        public int ReadInt(string Section, string Key, int nDafaultValue)
+        public int ReadInt(string Section, string Key, int nDefaultValue)
         {
             string value = ReadString(Section, Key, "");
 
-            if ("" == value) return nDafaultValue;
+            if ("" == value) return nDefaultValue;
 
             // Non-numeric text throws FormatException. The default covers only a missing or empty
             // value.
             return Int32.Parse(value);
         }
 
-        public Int64 ReadLong(string Section, string Key, Int64 nDafaultValue)
+        public Int64 ReadLong(string Section, string Key, Int64 nDefaultValue)
         {
             string value = ReadString(Section, Key, "");
 
-            if ("" == value) return nDafaultValue;
+            if ("" == value) return nDefaultValue;
 
             return Int64.Parse(value);
         }
 
-        public double ReadDbl(string Section, string Key, double fDafaultValue)
+        public double ReadDbl(string Section, string Key, double fDefaultValue)
         {
             string value = ReadString(Section, Key, "");
 
-            if ("" == value) return fDafaultValue;
+            if ("" == value) return fDefaultValue;
 
             // Parsed with the current culture, as WriteDbl formats it. A value written under a
             // culture with a decimal comma may not read back under another.
