@@ -80,8 +80,8 @@ namespace WebApiCtrl
             Version version = assembly.GetName().Version;
 
             DateTime datetime = new DateTime(2000, 1, 1).Add(new TimeSpan(
-                    (long)TimeSpan.TicksPerDay * (long)version.Build +
-                    (long)TimeSpan.TicksPerSecond * 2L * (long)version.Revision
+                    TimeSpan.TicksPerDay * version.Build +
+                    TimeSpan.TicksPerSecond * 2 * version.Revision
                 ));
 
             return (@"V" + fvi.FileVersion + @" (" + datetime.ToString(@"yyyy-MM-dd") + @")");
